@@ -79,7 +79,7 @@ public class encodeMessage : MonoBehaviour {
 				intArray = new int[currentWord.Length];
 				for(int j = 0; j < currentWord.Length; j ++)
 				{
-					intArray[j] = currentWord[j] - 96 + (j + 1);
+					intArray[j] = char.ToLower(currentWord[j]) - 96 + (j + 1);
 				}
 				for(int j = 0; j < currentWord.Length; j ++)
 				{
