@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public static class Host
 {
-    public const float frameTime = 1f / 64;
+    private const float frameTime = 1f / 64;
     private const int settleFrames = 5;
 
     // Builds the scene and runs its first frames.
@@ -98,12 +98,12 @@ public static class Host
             {
                 shown.Add(canvas.enabled ? "on" : "off");
             }
-            if (gameObject.GetComponent<Camera>() != null || gameObject.GetComponent<Rigidbody2D>() != null)
+            Rigidbody2D body = gameObject.GetComponent<Rigidbody2D>();
+            if (gameObject.GetComponent<Camera>() != null || body != null)
             {
                 Vector3 p = gameObject.transform.position;
                 shown.Add("at " + vector(p.x, p.y, p.z));
             }
-            Rigidbody2D body = gameObject.GetComponent<Rigidbody2D>();
             if (body != null)
             {
                 shown.Add("moving " + vector(body.velocity.x, body.velocity.y));

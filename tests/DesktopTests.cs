@@ -7,6 +7,7 @@ public class DesktopTests : SceneTest, IDisposable
 {
     private const string username = "pciphertester";
     private const string desktop = "/Users/" + username + "/Desktop/";
+    private readonly bool usersExisted = Directory.Exists("/Users");
 
     public DesktopTests()
     {
@@ -16,7 +17,7 @@ public class DesktopTests : SceneTest, IDisposable
     public void Dispose()
     {
         Directory.Delete("/Users/" + username, true);
-        if (Directory.GetFileSystemEntries("/Users").Length == 0)
+        if (!usersExisted)
         {
             Directory.Delete("/Users");
         }
