@@ -93,5 +93,9 @@ public class DesktopTests : SceneTest, IDisposable
         Assert.False(File.Exists(path));
         Host.Run("type abc", "click encodeButton", "click exportDecodedButton");
         Assert.Equal("Here is your encoded message:\n604020\n", File.ReadAllText(path));
+
+        script<exportDecoded>("exportDecodedButton").path = desktop + "missing/old.txt";
+        Host.Run("click exportDecodedButton");
+        Assert.False(Directory.Exists(desktop + "missing"));
     }
 }

@@ -35,10 +35,17 @@ public class exportDecoded : MonoBehaviour {
 		else if(exportAndTextBox.GetComponent<encodeMessage>().outputUpToDate)
 		{
 			Debug.Log("export the encoded message to a text file and show instructions");
-			string writeToTextFile = "Here is your encoded message:" + System.Environment.NewLine;
-			File.WriteAllText(path, writeToTextFile);
-			writeToTextFile = exportText.text + System.Environment.NewLine;
-			File.AppendAllText(path, writeToTextFile);
+			try
+			{
+				string writeToTextFile = "Here is your encoded message:" + System.Environment.NewLine;
+				File.WriteAllText(path, writeToTextFile);
+				writeToTextFile = exportText.text + System.Environment.NewLine;
+				File.AppendAllText(path, writeToTextFile);
+			}
+			catch(System.IO.DirectoryNotFoundException)
+			{
+				Debug.Log("Display a message saying: cannot export! path is incorrect: " + path);
+			}
 		}
 		else
 		{
