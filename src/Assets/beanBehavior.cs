@@ -54,7 +54,7 @@ public class beanBehavior : MonoBehaviour {
 	public void reverse()
 	{
 		velocity *= -1;
-		rb.velocity = (Vector2)velocity;
+		rb.velocity = velocity;
 	}
 
 	public void assignBean()
@@ -63,7 +63,7 @@ public class beanBehavior : MonoBehaviour {
 		GetComponent<SpriteRenderer>().sprite = sprites[kind];
 		speed = new Vector3(Random.Range(-6f,6f),Random.Range (-6f,6f),0);
 		velocity = speed;
-		rb.velocity = (Vector2)velocity;
+		rb.velocity = velocity;
 		radius = radii[kind];
 		offset = offsets[kind];
 		GetComponent<CircleCollider2D>().radius = radius;
